@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SpritesheetAnimation : MonoBehaviour
+{
+    bool isActive = true;
+
+    public void SetActive(bool active)
+    {
+        isActive = active;
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Positions are laid out on an 800x480 design screen and scaled to the device's screen.
+/// </summary>
+public class Utils
+{
+    public static float getX(float x)
+    {
+        return x * Screen.width / 800f;
+    }
+
+    public static float getY(float y)
+    {
+        return y * Screen.height / 480f;
+    }
+}
