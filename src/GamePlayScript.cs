@@ -143,6 +143,7 @@ public class GamePlayScript : MonoBehaviour
         isGameOver = false;
         isGamePaused = false;
         isCrashed = false;
+        Time.timeScale = 1.0f;
 
         totalcash = PlayerPrefs.GetInt("cash", 0);
 
@@ -208,6 +209,7 @@ public class GamePlayScript : MonoBehaviour
 
         soundButtonSprite2 = Resources.Load<Sprite>("Main Menu/sound2") as Sprite;
         soundButtonSprite1 = Resources.Load<Sprite>("Main Menu/sound1") as Sprite;
+        soundButton = gameplaySound;
 
         // One variable is reused for all three buttons. Each assignment only picks the component
         // to subscribe to.
@@ -409,8 +411,7 @@ public class GamePlayScript : MonoBehaviour
             font = true;
             pausedalog.SetActive(false);
         }
-        // Time.timeScale is global and survives the reload, so a restart from the pause menu needs
-        // Resume to set it back to 1.
+        // Resume also sets Time.timeScale back to 1, as ResetGame does again on the reload.
         Button_Resume_OnClick();
     }
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Countdown measured as time since level load minus paused time. When the duration passes, it
+/// Countdown measured as time since start minus paused time. When the duration passes, it
 /// tells the "GamePlay" object that time is up.
 /// </summary>
 public class GameTimer : MonoBehaviour
@@ -172,7 +172,7 @@ public class GameTimer : MonoBehaviour
     {
         if (isPaused == false)
         {
-            seconds = Time.timeSinceLevelLoad - paused_seconds;
+            seconds = Time.timeSinceLevelLoad - start - paused_seconds;
             return (int)seconds;
         }
         return (int)seconds;
@@ -182,8 +182,8 @@ public class GameTimer : MonoBehaviour
     {
         if (isPaused == false)
         {
-            seconds = Time.timeSinceLevelLoad - paused_seconds;
-            // For example, with a 400 s delay and 30 s paused, this fires at level time 430.
+            seconds = Time.timeSinceLevelLoad - start - paused_seconds;
+            // For example, with a 400 s delay and 30 s paused, this fires 430 s after start.
             // startTime then moves there, so the next window starts anew.
             if (seconds - startTime >= timeDelay)
             {
