@@ -17,11 +17,12 @@ namespace UnityEngine
         {
             string folder = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));
             string name = Path.GetFileName(path);
-            if (!Directory.Exists(folder) || Directory.GetFiles(folder, name + ".*").Length == 0)
+            string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, name + ".*") : new string[0];
+            if (files.Length == 0)
             {
                 return null;
             }
-            string file = Directory.GetFiles(folder, name + ".*")[0];
+            string file = files[0];
             Object asset;
             if (systemTypeInstance == typeof(Texture2D))
             {

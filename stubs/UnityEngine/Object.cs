@@ -33,7 +33,10 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour script in copy.Scripts())
             {
-                Player.Awake(script);
+                if (copy.activeSelf)
+                {
+                    Player.Awake(script);
+                }
             }
             return copy;
         }

@@ -101,7 +101,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Scripts on objects that an earlier call of the same round hid get no call.
+        /// Scripts on objects that an earlier call of the same round hid get no call; a script whose
+        /// object was hidden at load wakes before its first message.
         /// </summary>
         static void Call(List<MonoBehaviour> scripts, string message)
         {
