@@ -31,13 +31,7 @@ namespace UnityEngine
                     script.started = false;
                 }
             }
-            foreach (MonoBehaviour script in copy.Scripts())
-            {
-                if (copy.activeSelf)
-                {
-                    Player.Awake(script);
-                }
-            }
+            Player.Call(copy.Scripts(), "Awake");
             return copy;
         }
     }

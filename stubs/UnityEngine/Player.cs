@@ -104,7 +104,7 @@ namespace UnityEngine
         /// Scripts on objects that an earlier call of the same round hid get no call; a script whose
         /// object was hidden at load wakes before its first message.
         /// </summary>
-        static void Call(List<MonoBehaviour> scripts, string message)
+        internal static void Call(List<MonoBehaviour> scripts, string message)
         {
             foreach (MonoBehaviour script in scripts)
             {
