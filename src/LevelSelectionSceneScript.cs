@@ -24,6 +24,9 @@ public class LevelSelectionSceneScript : MonoBehaviour
 	public GameObject backback;
 
 	void Start () {
+		// A level left paused or finished keeps the global time scale at 0, which would hold the Back
+		// button's delayed load.
+		Time.timeScale = 1.0f;
 		leveldialog.SetActive(false);
 		dialogOkButton.SetActive(false);
 		// A stored 0 means no progress was saved, so it is raised to 1 and the first level always
@@ -53,7 +56,6 @@ public class LevelSelectionSceneScript : MonoBehaviour
 				StartCoroutine (WaitForLevel());	
 
 
-				Application.LoadLevel (1);	
 
 			}
 			if(BackToModeSelection == hit.collider.gameObject) {

@@ -49,7 +49,10 @@ public class LevelSelectionTests : Session
     [Fact]
     public void Back_and_free_mode_leave_for_their_scenes()
     {
-        Assert.Contains("scene 1 is not part of this program", Run("click Backbutton"));
+        // A level left from its pause menu keeps the time scale at 0; the back button still leaves
+        // after its delay.
+        Run("pref selected_car car1", "load 4", "escape", "click mainmenu", "load 2");
+        Assert.Contains("scene 1 is not part of this program", Run("click Backbutton", "wait 0.5"));
         Run("load 2");
         Assert.Contains("scene FreeModee is not part of this program", Run("click FreeMode"));
     }
