@@ -329,7 +329,7 @@ public class GamePlayScript : MonoBehaviour
 
 
         // When "MaxEarning" is 2, the timer is never paused or resumed here. SetGameOverWithCrash
-        // then reads Time.time instead.
+        // then reads Time.timeSinceLevelLoad instead.
         if (PlayerPrefs.GetInt("MaxEarning") != 2)
         {
             isGameStarted = true;
@@ -578,8 +578,8 @@ public class GamePlayScript : MonoBehaviour
         }
         else
         {
-            // Time.time counts from app start, not from level load.
-            lastScore = (int)Time.time;
+            // Scene time since level load, which stops while paused at timeScale 0.
+            lastScore = (int)Time.timeSinceLevelLoad;
         }
         int mm;
         int ss;

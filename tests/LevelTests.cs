@@ -162,11 +162,11 @@ public class LevelTests : Session
     }
 
     [Fact]
-    public void With_max_earning_2_the_pause_leaves_the_countdown_and_the_end_stores_the_clock()
+    public void With_max_earning_2_the_pause_leaves_the_countdown_and_the_end_stores_the_level_time()
     {
-        Run("pref MaxEarning 2", "load 4", "wait 3", "click pause_sprite");
+        Run("pref MaxEarning 2", "wait 1", "load 4", "wait 3", "click pause_sprite");
         Assert.False(Timer().isPaused);
         Run("click resume", "send SetGameOverWithCrash 1");
-        Assert.Equal((int)Time.time + " sec", PlayerPrefs.GetString("time"));
+        Assert.Equal("3 sec", PlayerPrefs.GetString("time"));
     }
 }
