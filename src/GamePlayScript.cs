@@ -619,9 +619,9 @@ public class GamePlayScript : MonoBehaviour
             }
             pause_sprite.SetActive(false);
             
-            // This stores the next level number. For example, finishing scene 4 (level 1) stores
-            // 2.
-            PlayerPrefs.SetInt("levels", Application.loadedLevel + 1 - 3);
+            // This stores the next level number unless more levels are open already. For example,
+            // finishing scene 4 (level 1) stores 2.
+            PlayerPrefs.SetInt("levels", System.Math.Max(PlayerPrefs.GetInt("levels"), Application.loadedLevel + 1 - 3));
 
             isGameOver = true;
             isGamePaused = true;

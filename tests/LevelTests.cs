@@ -100,7 +100,7 @@ public class LevelTests : Session
     }
 
     [Fact]
-    public void Task_done_unlocks_the_next_level_freezes_and_its_buttons_go_on()
+    public void Task_done_unlocks_the_next_level_keeps_later_progress_freezes_and_its_buttons_go_on()
     {
         string output = Run("load 4", "wait 10", "send SetGameOverWithCrash 1");
         Assert.Equal("TaskCompleteDialog ne", Shown("TaskCompleteDialog", "ne", "psnger", "pause_sprite"));
@@ -116,7 +116,7 @@ public class LevelTests : Session
         Assert.Contains("scene 5 loaded", Run("send SetGameOverWithCrash 1", "click re"));
         Assert.Contains("scene 0 is not part of this program", Run("send SetGameOverWithCrash 1", "click me"));
 
-        Run("load 2");
+        Run("load 3", "send SetGameOverWithCrash 1", "load 2");
         Assert.False(host.Object("lock3").activeSelf);
     }
 
