@@ -158,25 +158,21 @@ public class GamePlayScript : MonoBehaviour
         MoPubAds.hideBanner();
         MoPubAds.destroyAd(MoPubAds._interstitialOnStartId);
 
-        string selectedcarname;
+        string selectedcarname = PlayerPrefs.GetString("selected_car");
 
-        selectedcarname = PlayerPrefs.GetString("selected_car");
-
-        GameObject[] temp = new GameObject[GameObject.FindGameObjectsWithTag("Cars").Length];
-
-        temp = GameObject.FindGameObjectsWithTag("Cars");
+        GameObject[] cars = GameObject.FindGameObjectsWithTag("Cars");
 
         // Every car tagged "Cars" except the one named by "selected_car" is deactivated. That name
         // must match one of them, or selectedCar stays null for the lines below.
-        for (int i = 0; i < temp.Length; i++)
+        for (int i = 0; i < cars.Length; i++)
         {
-            if (temp[i].name == selectedcarname)
+            if (cars[i].name == selectedcarname)
             {
                 selectedCar = GameObject.Find(selectedcarname);
             }
             else
             {
-                temp[i].SetActive(false);
+                cars[i].SetActive(false);
             }
         }
         selectedCar.SetActive(true);
@@ -187,7 +183,7 @@ public class GamePlayScript : MonoBehaviour
         smoothFollowScript = (SmoothFollow)this.transform.gameObject.GetComponent("SmoothFollow");
         // The follow camera tracks the car's "MainPivot" child, so every selectable car needs a
         // child with that name.
-        smoothFollowScript.target = selectedCar.transform.FindChild("MainPivot").transform;
+        smoothFollowScript.target = selectedCar.transform.FindChild("MainPivot");
 
         isGameOver = false;
         isGamePaused = false;
@@ -207,8 +203,8 @@ public class GamePlayScript : MonoBehaviour
         gamegui = true;
         font = true;
 
-        soundButtonSprite2 = Resources.Load<Sprite>("Main Menu/sound2") as Sprite;
-        soundButtonSprite1 = Resources.Load<Sprite>("Main Menu/sound1") as Sprite;
+        soundButtonSprite2 = Resources.Load<Sprite>("Main Menu/sound2");
+        soundButtonSprite1 = Resources.Load<Sprite>("Main Menu/sound1");
         soundButton = gameplaySound;
 
         // One variable is reused for all three buttons. Each assignment only picks the component
@@ -581,23 +577,18 @@ public class GamePlayScript : MonoBehaviour
             // Scene time since level load, which stops while paused at timeScale 0.
             lastScore = (int)Time.timeSinceLevelLoad;
         }
-        int mm;
-        int ss;
-
-        string time;
-
-        time = lastScore + " sec";
+        string time = lastScore + " sec";
 
         // For example, 125 s is stored as "125 sec", mm 2, ss 5.
-        mm = lastScore / 60;
-        ss = lastScore % 60;
+        int mm = lastScore / 60;
+        int ss = lastScore % 60;
 
         PlayerPrefs.SetString("time", time);
         PlayerPrefs.SetInt("mm", mm);
         PlayerPrefs.SetInt("ss", ss);
 
         Handheld.Vibrate();
-        bool renew_costs = false;
+        bool levelEnded = false;
         if (val == 1)
         {
             Debug.Log("here");
@@ -635,7 +626,7 @@ public class GamePlayScript : MonoBehaviour
             isGameOver = true;
             isCrashed = false;
 
-            renew_costs = true;
+            levelEnded = true;
 
         }
         else if (val == 2)
@@ -657,11 +648,11 @@ public class GamePlayScript : MonoBehaviour
             GetComponent<AudioSource>().PlayOneShot(this.sound_fail);
 
             StopGameObjects(true);
-            renew_costs = true;
+            levelEnded = true;
         }
 
         // The end-of-level interstitial is shown only on Android.
-        if (renew_costs && Application.platform == RuntimePlatform.Android) {
+        if (levelEnded && Application.platform == RuntimePlatform.Android) {
 
             MoPubAds.showAd(MoPubAds._interstitialOnSelectionId);
 
@@ -705,10 +696,6 @@ public class GamePlayScript : MonoBehaviour
 
                     Application.LoadLevel(Application.loadedLevel + 1);
                 }
-                else
-                {
-
-                }
                 if (hit.collider.gameObject == ne)
                 {
 
@@ -751,8 +738,7 @@ public class GamePlayScript : MonoBehaviour
             }
         }
 
-        Ray ray1 = hcamera.ScreenPointToRay(Input.mousePosition);
-        if (Physics.Raycast(ray1, out hit))
+        if (Physics.Raycast(ray, out hit))
         {
             if (Input.GetMouseButtonDown(0))
             {
@@ -807,13 +793,13 @@ public class GamePlayScript : MonoBehaviour
     /// Instantiate runs the clone's Awake, which loads the bar texture. Only after that can
     /// SetTimeDuration read its width.
     /// </summary>
-    GameTimer CreateGameTimer(int delay_)
+    GameTimer CreateGameTimer(int delay)
     {
 
         GameObject obj = Instantiate(prefab_game_timer, Vector3.zero, Quaternion.identity) as GameObject;
         GameTimer timer = (GameTimer)obj.GetComponent("GameTimer");
 
-        timer.SetTimeDuration(delay_);
+        timer.SetTimeDuration(delay);
 
         return timer;
 
@@ -924,9 +910,9 @@ public class GamePlayScript : MonoBehaviour
     /// WaitForSeconds uses scaled time. If timeScale is already 0 when this starts, it never
     /// reaches the freeze.
     /// </summary>
-    IEnumerator waitForDialog(float wat)
+    IEnumerator waitForDialog(float waitTime)
     {
-        yield return new WaitForSeconds(wat);
+        yield return new WaitForSeconds(waitTime);
 
         Time.timeScale = 0.0f;
     }
