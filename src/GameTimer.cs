@@ -69,7 +69,7 @@ public class GameTimer : MonoBehaviour
         GameTimer.UniversalTime = (int)seconds;
 
         // The isGameOver check keeps time-up from being sent again once the level has ended.
-        if (Toggle() && GamePlayScript.isGameOver == false)
+        if (IsTimeUp() && GamePlayScript.isGameOver == false)
         {
 
             isComplete = false;
@@ -135,7 +135,7 @@ public class GameTimer : MonoBehaviour
     public void Resume()
     {
         isPaused = false;
-        // The pause length is added up so that GetElapsedTime and Toggle skip it. Resume is
+        // The pause length is added up so that GetElapsedTime and IsTimeUp skip it. Resume is
         // expected to follow a matching Pause.
         paused_seconds += (Time.timeSinceLevelLoad - start_paused_seconds);
     }
@@ -178,7 +178,7 @@ public class GameTimer : MonoBehaviour
         return (int)seconds;
     }
 
-    public bool Toggle()
+    public bool IsTimeUp()
     {
         if (isPaused == false)
         {
