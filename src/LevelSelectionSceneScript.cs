@@ -47,16 +47,13 @@ public class LevelSelectionSceneScript : MonoBehaviour
 		if (Input.GetMouseButtonDown(0) && Physics.Raycast(ray,out hit)) {
 			for(int i=0;i<LevelPictures.Length;i++)	{	
                 // Picture clicks are ignored while the lock dialogue flag is set.
-                if ((LevelPictures[i].gameObject == hit.collider. gameObject) && !IsShowLevelLockDialogue) {					
+                if ((LevelPictures[i] == hit.collider.gameObject) && !IsShowLevelLockDialogue) {					
 					CheckLevelLocked(i);
 				}	
 			}
-			if(Backbutton == hit.collider. gameObject) {
+			if(Backbutton == hit.collider.gameObject) {
 				GetComponent<AudioSource>().PlayOneShot(sound_touch);
 				StartCoroutine (WaitForLevel());	
-
-
-
 			}
 			if(BackToModeSelection == hit.collider.gameObject) {
 				GetComponent<AudioSource>().PlayOneShot(sound_touch);
@@ -83,28 +80,28 @@ public class LevelSelectionSceneScript : MonoBehaviour
 	public void sound_click(){
 		GetComponent<AudioSource>().PlayOneShot(sound_touch);
 	}
-		public void CheckLevelLocked(int temp){
+		public void CheckLevelLocked(int levelIndex){
 		Debug.Log (unlockedLevels); 
 		GetComponent<AudioSource>().PlayOneShot(sound_touch);
 		// Pictures are zero-based while the saved count starts at 1: with "levels" at 3, only
 		// indices 0 to 2 load.
-		if(temp < unlockedLevels){
+		if(levelIndex < unlockedLevels){
 			// Picture index maps to build index plus four: index 0 saves and loads scene 4.
-			PlayerPrefs.SetInt("level",temp+4);
+			PlayerPrefs.SetInt("level",levelIndex+4);
 			PlayerPrefs.Save();
 			loading.SetActive(true);
-			Application.LoadLevel(temp+4);
+			Application.LoadLevel(levelIndex+4);
 			MoPubAds.hideBanner();
 			MoPubAds.destroyAd(MoPubAds._interstitialOnStartId);
 
 		}else {
-			Debug.Log(temp);
+			Debug.Log(levelIndex);
 		}
 	}
 	
-	public void LevelLockDisplay(int temp){
-		// Locks from index temp upward are shown, so one unlocked level shows Locks[1] onward.
-		for(int i = temp; i < Locks.Length; i++){
+	public void LevelLockDisplay(int unlocked){
+		// Locks from index unlocked upward are shown, so one unlocked level shows Locks[1] onward.
+		for(int i = unlocked; i < Locks.Length; i++){
 			Locks [i].SetActive(true);
 		}
 	}

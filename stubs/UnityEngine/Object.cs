@@ -109,11 +109,6 @@ namespace UnityEngine
             Player.scene.Add(this);
         }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
         public bool activeSelf { get; private set; }
 
         public bool activeInHierarchy
